@@ -1,0 +1,26 @@
+using System;
+using System.Configuration;
+using System.Text;
+using System.Web;
+
+namespace Ixlelin.Framework.Util
+{
+    public class ZZGeneral
+    {
+        public static string Base64Encoder(string cText)
+        {
+            return Convert.ToBase64String(Encoding.UTF8.GetBytes(cText ?? ""));
+        }
+
+        public static string XRequest(string cName)
+        {
+            HttpContext objContext = HttpContext.Current;
+            return objContext == null ? "" : (objContext.Request[cName] ?? "");
+        }
+
+        public static string DbName()
+        {
+            return ConfigurationManager.AppSettings["DbName"];
+        }
+    }
+}

@@ -1,0 +1,51 @@
+using System;
+using Ixlelin.Framework.Util;
+
+namespace Ixlelin.Framework
+{
+    public class XEventArgs
+    {
+        private int _Top = 0;
+        private VContexts _Data = new VContexts();
+        private string _UDEF_CODE = "";
+        private string _Events = "";
+        private string _STATUS_CODE = "";
+        private string _Sender = "";
+
+        public int Top
+        {
+            get { return _Top; }
+            set { _Top = value; }
+        }
+
+        public VContexts Data
+        {
+            get { return _Data; }
+            set { _Data = value; }
+        }
+
+        public string UDEF_CODE
+        {
+            get { return _UDEF_CODE; }
+            set { _UDEF_CODE = value; }
+        }
+
+        public string Events
+        {
+            get { return _Events; }
+            set { _Events = value; }
+        }
+
+        public string STATUS_CODE
+        {
+            get { return _STATUS_CODE; }
+            set { _STATUS_CODE = value; }
+        }
+
+        public string Sender
+        {
+            get { return _Sender; }
+            set { _Sender = value; }
+        }
+    }
+}
