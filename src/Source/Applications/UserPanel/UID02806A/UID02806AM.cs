@@ -783,7 +783,7 @@ namespace Ixlelin.UserPanel
 				ZZTrace.IXLELIN_DEBUG_LOG = true;
 				
  				_Entity.IV_NO = (String)objEntity.IV_NO;
- 				_Entity.ODTP_XREV = (String)objEntity.ODTP_XREV;
+ 				_Entity.ODTP_XREV = objEntity.ODTP_XREV;
  				_Entity.ODTP_STATUS = (String)objEntity.ODTP_STATUS;
  				_Entity.ODTP_CODE = (String)objEntity.ODTP_CODE;
  				_Entity.COMP_CODE = (String)objEntity.COMP_CODE;
@@ -1085,6 +1085,7 @@ namespace Ixlelin.UserPanel
 			objCondition = objRetrieveEntity.NewCondition();
 			objCondition.Equals("IV_NO", _Entity.IV_NO);
 
+			this._DataPermission.TABLE_NAME = "IVRHDTM";
 			this._DataPermission.UpdateCondition(objCondition);
 			
 			EntityObject objEntityObject = Trans.RetrieveEntity(objRetrieveEntity);
