@@ -47,6 +47,12 @@ namespace Ixlelin.Tests
             }
         }
 
+        public static void Invoice(string cFile, string cIV_NO, string cODTP_STATUS = "Draft", string cZSECURITY_CODE1 = "")
+        {
+            Execute(cFile, "INSERT INTO IVRHDTM (IV_NO, ODTP_STATUS, ODTP_CODE, COMP_CODE, SVIA_CODE, BPN_CODE, CUS_TERM, PTERM_CODE, CCY_CODE, XCHG_RATE, ZSECURITY_CODE1)"
+                + " VALUES ('" + cIV_NO + "', '" + cODTP_STATUS + "', 'IV', 'C01', 'AIR', 'B003', 'LC', 'CIF', 'USD', 1, '" + cZSECURITY_CODE1 + "')");
+        }
+
         public static object Scalar(string cFile, string cSql)
         {
             using (SqliteConnection objConnection = new SqliteConnection("Data Source=" + cFile))

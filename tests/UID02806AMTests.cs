@@ -60,8 +60,8 @@ namespace Ixlelin.Tests
 
         private void Insert(string cIV_NO, string cODTP_STATUS = "Draft", string cZSECURITY_CODE1 = "")
         {
-            Sql("INSERT INTO IVRHDTM (IV_NO, ODTP_STATUS, ODTP_CODE, COMP_CODE, SVIA_CODE, BPN_CODE, CUS_TERM, PTERM_CODE, CCY_CODE, XCHG_RATE, ZSECURITY_CODE1)"
-                + " VALUES ('" + cIV_NO + "', '" + cODTP_STATUS + "', 'IV', 'C01', 'AIR', 'B003', 'LC', 'CIF', 'USD', 1, '" + cZSECURITY_CODE1 + "')");
+            Dispose();
+            TestDatabase.Invoice(_File, cIV_NO, cODTP_STATUS, cZSECURITY_CODE1);
         }
 
         private UID02806AE Retrieve(UID02806AM objLogic, string cEvent, string cIV_NO)
