@@ -20,6 +20,8 @@ error_log $RUN/nginx-error.log;
 events {}
 http {
     access_log off;
+    client_body_buffer_size 1m;
+    fastcgi_max_temp_file_size 0;
     client_body_temp_path $RUN/tmp/body;
     proxy_temp_path $RUN/tmp/proxy;
     fastcgi_temp_path $RUN/tmp/fastcgi;
