@@ -14,8 +14,7 @@ namespace Ixlelin.Framework.Util
 
         public static string XRequest(string cName)
         {
-            HttpContext objContext = HttpContext.Current;
-            return objContext == null ? "" : (objContext.Request[cName] ?? "");
+            return HttpContext.Current.Request[cName] ?? "";
         }
 
         public static string DbName()
