@@ -170,11 +170,9 @@ namespace Dot.StreamObject
             return objRows;
         }
 
-        internal int ExecuteNonQuery(string cSql, params object[] objValues)
+        internal void ExecuteNonQuery(string cSql, params object[] objValues)
         {
-            int _Count = 0;
-            Execute(cSql, objValues, delegate (SqliteCommand objCommand) { _Count = objCommand.ExecuteNonQuery(); });
-            return _Count;
+            Execute(cSql, objValues, delegate (SqliteCommand objCommand) { objCommand.ExecuteNonQuery(); });
         }
 
         private void Execute(string cSql, object[] objValues, Action<SqliteCommand> objAction)
@@ -219,7 +217,6 @@ namespace Dot.StreamObject
                 if (_Date == new DateTime()) { return DBNull.Value; }
                 return _Date.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
             }
-            if (objValue is decimal) { return Convert.ToDouble(objValue); }
             return objValue ?? DBNull.Value;
         }
 
@@ -239,10 +236,6 @@ namespace Dot.StreamObject
             {
                 if (objType == typeof(string)) { return ""; }
                 return Activator.CreateInstance(objType);
-            }
-            if (objType == typeof(DateTime) && !(objValue is DateTime))
-            {
-                return DateTime.Parse(Convert.ToString(objValue, CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
             }
             return Convert.ChangeType(objValue, objType, CultureInfo.InvariantCulture);
         }

@@ -16,7 +16,7 @@ namespace Dot.StreamObject.Schema
             _Condition = new Condition(EntityMap.Get(objEntityType));
         }
 
-        public Type EntityType
+        internal Type EntityType
         {
             get { return _EntityType; }
         }

@@ -33,7 +33,6 @@ namespace Dot.StreamObject.Schema
                 AttributeMapping objMapping = (AttributeMapping)Attribute.GetCustomAttribute(objProperty, typeof(AttributeMapping));
                 if (objMapping == null) { continue; }
                 if (_TableName == "") { _TableName = objMapping.TableName; }
-                if (objMapping.TableName != _TableName) { continue; }
                 _Columns.Add(objMapping.ColumnName);
                 _Properties[objMapping.ColumnName] = objProperty;
             }
@@ -56,7 +55,7 @@ namespace Dot.StreamObject.Schema
 
         public string Column(string cName)
         {
-            string _Name = (cName ?? "").Substring((cName ?? "").LastIndexOf('.') + 1);
+            string _Name = cName.Substring(cName.LastIndexOf('.') + 1);
             return _Properties.ContainsKey(_Name) ? _Name : "";
         }
     }

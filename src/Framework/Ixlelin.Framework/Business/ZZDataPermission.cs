@@ -7,6 +7,8 @@ namespace Ixlelin.Framework.Business
 {
     public class ZZDataPermission : BLogic
     {
+        private static string[] _Columns = { "SECURITY_CODE1", "SECURITY_CODE2", "SECURITY_CODE3", "SECURITY_CODE4", "SECURITY_CODE5", "SECURITY_CODE6", "SECURITY_RIGHT" };
+
         private string _TABLE_NAME = "";
         private VContexts _ACCESS_AUTH = new VContexts();
 
@@ -56,18 +58,8 @@ namespace Ixlelin.Framework.Business
 
         private VContexts TableRight()
         {
-            VContexts objRight = new VContexts();
-            List<object[]> objRows = Trans.ExecuteRows("SELECT SECURITY_CODE1, SECURITY_CODE2, SECURITY_CODE3, SECURITY_CODE4, SECURITY_CODE5, SECURITY_CODE6, SECURITY_RIGHT"
-                + " FROM ZZDATARIGHT WHERE LOGON_ID = @p0 AND TABLE_NAME = @p1", 1, ZZLOGON_ID, _TABLE_NAME);
-            if (objRows.Count > 0)
-            {
-                for (int i = 1; i <= 6; i++)
-                {
-                    objRight["SECURITY_CODE" + i] = Convert.ToString(objRows[0][i - 1]);
-                }
-                objRight["SECURITY_RIGHT"] = Convert.ToString(objRows[0][6]);
-            }
-            return objRight;
+            List<VContexts> objRights = VContexts.Select(Trans, _Columns, "FROM ZZDATARIGHT WHERE LOGON_ID = @p0 AND TABLE_NAME = @p1", ZZLOGON_ID, _TABLE_NAME);
+            return objRights.Count > 0 ? objRights[0] : new VContexts();
         }
     }
 }

@@ -37,7 +37,7 @@ namespace Ixlelin.Framework.Business
             get { return _AttributeMappings; }
         }
 
-        public string TableName
+        internal string TableName
         {
             get { return _TableName; }
         }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Ixlelin.Framework.Util;
 
 namespace Ixlelin.Framework.Business
 {
@@ -33,10 +34,12 @@ namespace Ixlelin.Framework.Business
             _oZZQLite = new ZZQLite(objRows.Count > 0 ? Convert.ToString(objRows[0][0]) : "");
             _oZZQLite.Restrict = _Restrict;
 
-            List<object[]> objLogons = Trans.ExecuteRows("SELECT LOGON_ID FROM ZZLIVEBLOCK WHERE LIVE_BLOCK = @p0", 1, ZZLiveBlock);
             ZZDataPermission objDataPermission = new ZZDataPermission();
             objDataPermission.Trans = Trans;
-            objDataPermission.ZZLOGON_ID = objLogons.Count > 0 ? Convert.ToString(objLogons[0][0]) : "";
+            foreach (VContexts objLogon in VContexts.Select(Trans, new string[] { "LOGON_ID" }, "FROM ZZLIVEBLOCK WHERE LIVE_BLOCK = @p0", ZZLiveBlock))
+            {
+                objDataPermission.ZZLOGON_ID = objLogon["LOGON_ID"];
+            }
             objDataPermission.TABLE_NAME = _oZZQLite.TableName;
             objDataPermission.DataAccessRight();
             for (int i = 1; i <= 6; i++)

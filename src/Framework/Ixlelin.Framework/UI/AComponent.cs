@@ -111,19 +111,28 @@ namespace Ixlelin.Framework.UI
             set { _OnBlurEvents = value; }
         }
 
-        internal bool IsHidden
+        internal virtual bool IsHidden
         {
             get { return _STATUS_CODE == "HIDDEN"; }
         }
 
         internal bool IsEditable(string cVIEW_STATUS_CODE)
         {
-            return Array.IndexOf(_STATUS_CODE.Split(','), cVIEW_STATUS_CODE) >= 0;
+            return Listed(_STATUS_CODE, cVIEW_STATUS_CODE);
+        }
+
+        internal static bool Listed(string cSTATUS_CODES, string cVIEW_STATUS_CODE)
+        {
+            return Array.IndexOf(cSTATUS_CODES.Split(','), cVIEW_STATUS_CODE == "" ? "VIEW" : cVIEW_STATUS_CODE) >= 0;
+        }
+
+        internal string Markup(string cVIEW_STATUS_CODE, string cOnChange)
+        {
+            return IsHidden ? Hidden(_Name, _Text) : Html(cVIEW_STATUS_CODE, cOnChange);
         }
 
         internal virtual string Html(string cVIEW_STATUS_CODE, string cOnChange)
         {
-            if (IsHidden) { return Input("hidden", "", ""); }
             string _Attributes = Extra + (_Length > 0 ? " maxlength=\"" + _Length + "\"" : "")
                 + (_OnBlurEvents != "" ? " onblur=\"" + Encode(_OnBlurEvents) + "\"" : "")
                 + (cOnChange != "" ? " onchange=\"" + Encode(cOnChange) + "\"" : "")
@@ -144,6 +153,16 @@ namespace Ixlelin.Framework.UI
         protected string Input(string cType, string cAttributes, string cValue)
         {
             return "<input type=\"" + cType + "\" name=\"" + Encode(_Name) + "\" value=\"" + Encode(cValue != "" ? cValue : _Text) + "\"" + cAttributes + ">";
+        }
+
+        internal static string Hidden(string cName, string cValue)
+        {
+            return "<input type=\"hidden\" name=\"" + Encode(cName) + "\" value=\"" + Encode(cValue) + "\">";
+        }
+
+        internal static string Button(string cScript, string cCaption)
+        {
+            return "<button type=\"button\" onclick=\"" + Encode(cScript) + "\">" + HttpUtility.HtmlEncode(cCaption) + "</button>";
         }
 
         internal static string Encode(string cText)
@@ -228,7 +247,6 @@ namespace Ixlelin.Framework.UI
     {
         internal override string Html(string cVIEW_STATUS_CODE, string cOnChange)
         {
-            if (IsHidden) { return base.Html(cVIEW_STATUS_CODE, cOnChange); }
             return "<textarea name=\"" + Encode(Name) + "\"" + (IsEditable(cVIEW_STATUS_CODE) ? "" : " readonly") + ">" + HttpUtility.HtmlEncode(Text) + "</textarea>";
         }
     }
@@ -237,16 +255,15 @@ namespace Ixlelin.Framework.UI
     {
         internal override string Html(string cVIEW_STATUS_CODE, string cOnChange)
         {
-            if (IsHidden) { return base.Html(cVIEW_STATUS_CODE, cOnChange); }
             return Input("checkbox", (Text == "Y" ? " checked" : "") + (IsEditable(cVIEW_STATUS_CODE) ? "" : " onclick=\"return false\""), "Y");
         }
     }
 
     public class WebHideBox : AComponent
     {
-        internal override string Html(string cVIEW_STATUS_CODE, string cOnChange)
+        internal override bool IsHidden
         {
-            return Input("hidden", "", "");
+            get { return true; }
         }
     }
 

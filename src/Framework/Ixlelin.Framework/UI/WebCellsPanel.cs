@@ -179,9 +179,9 @@ namespace Ixlelin.Framework.UI
 
         internal string Html(ZZCaptions objCaptions)
         {
-            if (!_IsRender || Array.IndexOf(_STATUS_CODE.Split(','), _VIEW_STATUS_CODE == "" ? "VIEW" : _VIEW_STATUS_CODE) < 0) { return ""; }
+            if (!_IsRender || !AComponent.Listed(_STATUS_CODE, _VIEW_STATUS_CODE)) { return ""; }
             int _Page = _VIEW_STATUS.getInteger("PAGE");
-            StringBuilder objHtml = new StringBuilder("<input type=\"hidden\" name=\"" + _Name + "_PAGE\" value=\"" + _Page + "\"><table class=\"grid\"><tr>");
+            StringBuilder objHtml = new StringBuilder(AComponent.Hidden(_Name + "_PAGE", _Page.ToString()) + "<table class=\"grid\"><tr>");
             foreach (AttributeMapping objColumn in _Wxf.Columns)
             {
                 objHtml.Append("<th>" + HttpUtility.HtmlEncode(objCaptions.Caption(_UID_CODE, "lbl_" + objColumn.ColumnName)) + "</th>");
@@ -205,8 +205,7 @@ namespace Ixlelin.Framework.UI
 
         private string PageButton(int iPage, string cCaption)
         {
-            return "<button type=\"button\" onclick=\"this.form.elements['" + _Name + "_PAGE'].value='" + iPage + "';zzEvent('','VIEW','')\">"
-                + HttpUtility.HtmlEncode(cCaption) + "</button>";
+            return AComponent.Button("this.form.elements['" + _Name + "_PAGE'].value='" + iPage + "';zzEvent('','VIEW','')", cCaption);
         }
     }
 }

@@ -55,7 +55,7 @@ namespace Ixlelin.Framework.UI
             if (_STATUS_CODE == "HIDDEN")
             {
                 string _Value = _Text != "" || _Options.Count == 0 ? _Text : _Options[0].Key;
-                return "<input type=\"hidden\" name=\"" + AComponent.Encode(_Name) + "\" value=\"" + AComponent.Encode(_Value) + "\">";
+                return AComponent.Hidden(_Name, _Value);
             }
             StringBuilder objHtml = new StringBuilder("<select name=\"" + AComponent.Encode(_Name) + "\">");
             foreach (KeyValuePair<string, string> objOption in _Options)

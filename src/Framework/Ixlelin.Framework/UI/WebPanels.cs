@@ -71,13 +71,7 @@ namespace Ixlelin.Framework.UI
         public void Create()
         {
             _Panels = WebPanels.Decode(ZZGeneral.XRequest("ZZPanels"));
-            foreach (object[] objRow in _Trans.ExecuteRows("SELECT TAB_UID, LABEL_ID FROM ZZTAB WHERE UID_CODE = @p0 ORDER BY ORDINAL", 0, _UID_CODE))
-            {
-                VContexts objTab = new VContexts();
-                objTab["TAB_UID"] = Convert.ToString(objRow[0]);
-                objTab["LABEL_ID"] = Convert.ToString(objRow[1]);
-                _Panels.Tabs.Add(objTab);
-            }
+            _Panels.Tabs.AddRange(VContexts.Select(_Trans, new string[] { "TAB_UID", "LABEL_ID" }, "FROM ZZTAB WHERE UID_CODE = @p0 ORDER BY ORDINAL", _UID_CODE));
         }
     }
 }

@@ -140,28 +140,27 @@ namespace Ixlelin.Framework.UI
             ZZCaptions objCaptions = new ZZCaptions();
             objCaptions.DbName = _DbName;
             objCaptions.LoadCaption();
-            string _ViewStatus = _VIEW_STATUS_CODE == "" ? "VIEW" : _VIEW_STATUS_CODE;
 
             StringBuilder objHtml = new StringBuilder(string.Format(PAGE_HEAD, HttpUtility.HtmlEncode(objCaptions.Caption(_UID_CODE, "lbl_" + _UID_CODE))));
             objHtml.Append("<form method=\"post\" action=\"" + AComponent.Encode(_UID_CODE) + ".aspx\">\n");
             foreach (string _Key in _WindowsStatus.Keys)
             {
                 string _Value = Array.IndexOf(_EventFields, _Key) >= 0 ? "" : (_Key == "IsPostBack" ? "YES" : _WindowsStatus[_Key]);
-                objHtml.Append(Hidden(_Key, _Value));
+                objHtml.Append(AComponent.Hidden(_Key, _Value));
             }
-            objHtml.Append(Hidden("ZZPanels", _Panels.Encode()));
+            objHtml.Append(AComponent.Hidden("ZZPanels", _Panels.Encode()));
 
             objHtml.Append("\n<div class=\"tabs\">");
             foreach (VContexts objTab in _Panels.Tabs)
             {
-                objHtml.Append(Button("this.form.action='" + objTab["TAB_UID"] + ".aspx';zzEvent('ACTIVETAB','VIEW','')", objCaptions.Caption(_UID_CODE, objTab["LABEL_ID"])));
+                objHtml.Append(AComponent.Button("this.form.action='" + objTab["TAB_UID"] + ".aspx';zzEvent('ACTIVETAB','VIEW','')", objCaptions.Caption(_UID_CODE, objTab["LABEL_ID"])));
             }
             objHtml.Append("</div>\n<div class=\"toolbar\">");
             foreach (VContexts objButton in _ToolBar)
             {
-                if (Array.IndexOf(objButton["VIEW_STATUS_CODE"].Split(','), _ViewStatus) >= 0)
+                if (AComponent.Listed(objButton["VIEW_STATUS_CODE"], _VIEW_STATUS_CODE))
                 {
-                    objHtml.Append(Button("zzEvent('" + objButton["EVENT_ARGS"] + "','" + objButton["EVENT_STATUS"] + "','')", objCaptions.Caption(_UID_CODE, objButton["LABEL_ID"])));
+                    objHtml.Append(AComponent.Button("zzEvent('" + objButton["EVENT_ARGS"] + "','" + objButton["EVENT_STATUS"] + "','')", objCaptions.Caption(_UID_CODE, objButton["LABEL_ID"])));
                 }
             }
             objHtml.Append("</div>\n<div class=\"messages\">");
@@ -175,11 +174,11 @@ namespace Ixlelin.Framework.UI
             {
                 objHtml.Append("<div class=\"lookup\">" + (_LookUp.XWebOption != null ? _LookUp.XWebOption.Html() : "")
                     + "<input type=\"text\" name=\"" + WebLookup.NAME + "\" value=\"" + AComponent.Encode(_LookUp.Text) + "\">"
-                    + Button("zzEvent('LOOKUP','VIEW','')", objCaptions.Caption("lbl_LOOKUP")) + "</div>\n");
+                    + AComponent.Button("zzEvent('LOOKUP','VIEW','')", objCaptions.Caption("lbl_LOOKUP")) + "</div>\n");
             }
             foreach (XForm objForm in _WebForms)
             {
-                objHtml.Append(objForm.Html(_ViewStatus)).Append("\n");
+                objHtml.Append(objForm.Html(_VIEW_STATUS_CODE)).Append("\n");
             }
             foreach (WebCellsPanel objPanel in _WxfPanels)
             {
@@ -188,16 +187,6 @@ namespace Ixlelin.Framework.UI
             objHtml.Append("</form></body></html>\n");
             objTextWriter.Write(objHtml.ToString());
             objTextWriter.Flush();
-        }
-
-        private static string Hidden(string cName, string cValue)
-        {
-            return "<input type=\"hidden\" name=\"" + AComponent.Encode(cName) + "\" value=\"" + AComponent.Encode(cValue) + "\">";
-        }
-
-        private static string Button(string cScript, string cCaption)
-        {
-            return "<button type=\"button\" onclick=\"" + AComponent.Encode(cScript) + "\">" + HttpUtility.HtmlEncode(cCaption) + "</button>";
         }
     }
 }

@@ -66,8 +66,8 @@ namespace Ixlelin.Framework.UI
             bool _Empty = true;
             foreach (AComponent objComponent in objComponents)
             {
-                string _Html = objComponent.Html(cVIEW_STATUS_CODE, OnChange(objComponent.Name));
-                if (objComponent.IsHidden || objComponent is WebHideBox)
+                string _Html = objComponent.Markup(cVIEW_STATUS_CODE, OnChange(objComponent.Name));
+                if (objComponent.IsHidden)
                 {
                     objHidden.Append(_Html);
                     continue;
@@ -119,14 +119,7 @@ namespace Ixlelin.Framework.UI
 
         public void Process()
         {
-            _Depends = new List<VContexts>();
-            foreach (object[] objRow in _Trans.ExecuteRows("SELECT FIELD_NAME, DEPEND_FIELD FROM ZZXDEPEND WHERE UID_CODE = @p0", 0, _UID_CODE))
-            {
-                VContexts objDepend = new VContexts();
-                objDepend["FIELD_NAME"] = Convert.ToString(objRow[0]);
-                objDepend["DEPEND_FIELD"] = Convert.ToString(objRow[1]);
-                _Depends.Add(objDepend);
-            }
+            _Depends = VContexts.Select(_Trans, new string[] { "FIELD_NAME", "DEPEND_FIELD" }, "FROM ZZXDEPEND WHERE UID_CODE = @p0", _UID_CODE);
         }
     }
 
@@ -175,13 +168,7 @@ namespace Ixlelin.Framework.UI
 
         public void Process()
         {
-            _ZZCDFS = new List<VContexts>();
-            foreach (object[] objRow in _Trans.ExecuteRows("SELECT " + string.Join(", ", _Columns) + " FROM ZZCDF WHERE UID_CODE = @p0 ORDER BY ORDINAL", 0, _UID_CODE))
-            {
-                VContexts objCDF = new VContexts();
-                for (int i = 0; i < _Columns.Length; i++) { objCDF[_Columns[i]] = Convert.ToString(objRow[i]); }
-                _ZZCDFS.Add(objCDF);
-            }
+            _ZZCDFS = VContexts.Select(_Trans, _Columns, "FROM ZZCDF WHERE UID_CODE = @p0 ORDER BY ORDINAL", _UID_CODE);
         }
     }
 }

@@ -52,13 +52,9 @@ namespace Ixlelin.Framework.UI
         {
             get
             {
-                VContexts objLive = new VContexts();
-                foreach (object[] objRow in new Dot.StreamObject.StreamContext(_DbName).ExecuteRows("SELECT LOGON_ID, LOGON_LANG FROM ZZLIVEBLOCK WHERE LIVE_BLOCK = @p0", 1, cLiveBlock))
-                {
-                    objLive["LOGON_ID"] = Convert.ToString(objRow[0]);
-                    objLive["LOGON_LANG"] = Convert.ToString(objRow[1]);
-                }
-                return objLive;
+                List<VContexts> objLives = VContexts.Select(new Dot.StreamObject.StreamContext(_DbName), new string[] { "LOGON_ID", "LOGON_LANG" },
+                    "FROM ZZLIVEBLOCK WHERE LIVE_BLOCK = @p0", cLiveBlock);
+                return objLives.Count > 0 ? objLives[0] : new VContexts();
             }
         }
     }

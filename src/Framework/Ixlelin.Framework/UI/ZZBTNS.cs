@@ -68,10 +68,8 @@ namespace Ixlelin.Framework.UI
             _BTNS = new WebBTNS();
             foreach (string _Code in _BTNS_CODE.Split(';'))
             {
-                foreach (object[] objRow in _Trans.ExecuteRows("SELECT " + string.Join(", ", _Columns) + " FROM ZZBTN WHERE BTNS_CODE = @p0 ORDER BY ORDINAL", 0, _Code))
+                foreach (VContexts objButton in VContexts.Select(_Trans, _Columns, "FROM ZZBTN WHERE BTNS_CODE = @p0 ORDER BY ORDINAL", _Code))
                 {
-                    VContexts objButton = new VContexts();
-                    for (int i = 0; i < _Columns.Length; i++) { objButton[_Columns[i]] = Convert.ToString(objRow[i]); }
                     if ((_BTN_CLASS_CODE == "" || objButton["BTN_CLASS_CODE"] == _BTN_CLASS_CODE)
                         && (objButton["DATA_STATUS_CODE"] == "" || objButton["DATA_STATUS_CODE"] == _DATA_STATUS_CODE))
                     {

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Dot.StreamObject;
 
 namespace Ixlelin.Framework.Util
 {
@@ -39,6 +40,18 @@ namespace Ixlelin.Framework.Util
         public IEnumerable<string> Keys
         {
             get { return _Values.Keys; }
+        }
+
+        internal static List<VContexts> Select(StreamContext objTrans, string[] cColumns, string cFrom, params object[] objValues)
+        {
+            List<VContexts> objRows = new List<VContexts>();
+            foreach (object[] objRow in objTrans.ExecuteRows("SELECT " + string.Join(", ", cColumns) + " " + cFrom, 0, objValues))
+            {
+                VContexts objContexts = new VContexts();
+                for (int i = 0; i < cColumns.Length; i++) { objContexts[cColumns[i]] = Convert.ToString(objRow[i]); }
+                objRows.Add(objContexts);
+            }
+            return objRows;
         }
 
         public string Encode()
