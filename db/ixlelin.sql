@@ -192,6 +192,7 @@ INSERT INTO ZZCAPTION VALUES
     ('', 'msg_DataEOF', 'is the last record'),
     ('', 'msg_DataBOF', 'is the first record'),
     ('', 'msg_DataBlank', 'has no records'),
+    ('', 'msg_Error', 'failed:'),
     ('', 'msg_NotAccessRight', 'may not be opened by this user'),
     ('', 'msg_NotAddnewRight', 'may not be added to by this user'),
     ('', 'msg_NotUpdateRight', 'may not be updated by this user'),

@@ -54,7 +54,9 @@ namespace Ixlelin.Tests
         public void OpenShowsTheWholeScreenWithTheFirstInvoice()
         {
             Invoices("IV000001", "IV000002");
+            TestDatabase.Execute(_File, "INSERT INTO ZZCDF VALUES ('UID02806A', 'FLAG', 1, 'L', 'Urgent', '', 1, 0, 'ADDNEW,UPDATE', 'YES')");
             string _Page = PageHost.Get("ZZLiveBlock=ADMIN-LIVE-BLOCK");
+            Assert.Contains("<input type=\"checkbox\" name=\"Txt_CDF_FLAG\"", _Page);
             Assert.Equal("IV000001", Field(_Page, "Txt_IVRHDTM_IV_NO"));
             Assert.Equal("Gamma Retail", Field(_Page, "Txt_VARIABLE_BPN_NAME01"));
             Assert.Equal("", Field(_Page, "ZZVIEW_STATUS_CODE"));
@@ -95,6 +97,11 @@ namespace Ixlelin.Tests
                 Field(_Page, "Txt_IVRHDTM_ODTP_STATUS"), Field(_Page, "Txt_VARIABLE_BPN_NAME01")));
             Assert.Contains("Txt_IVRHDTM_UZADD_USER\">ADMIN<", _Page);
             Assert.Equal("IV000001|B002|ADMIN", TestDatabase.Scalar(_File, "SELECT IV_NO || '|' || BPN_CODE || '|' || ZADD_USER FROM IVRHDTM"));
+
+            TestDatabase.Execute(_File, "ALTER TABLE SVIATBM RENAME TO SVIATBM_OLD");
+            _Page = Page("ZZEventArgs=ADDNEW&ZZEventStatus=VIEW&ZZVIEW_STATUS_CODE=ADDNEW&" + FIELDS);
+            Assert.StartsWith("Invoice header failed: ", Messages(_Page));
+            Assert.Equal(1L, TestDatabase.Scalar(_File, "SELECT COUNT(*) FROM IVRHDTM"));
         }
 
         [Fact]

@@ -721,11 +721,11 @@ namespace Ixlelin.UserPanel
                 {
                     aComponent = new WebDateBox();
                 }
-                else if (zZCDF.getValue("CDF_CODE") == "L")
+                else if (zZCDF.getValue("CDF_TP_CODE") == "L")
                 {
                     aComponent = new WebCheckBox();
                 }
-                else if (zZCDF.getValue("CDF_CODE") == "N")
+                else if (zZCDF.getValue("CDF_TP_CODE") == "N")
                 {
                     aComponent = new WebFloatBox();
                 }

@@ -67,7 +67,7 @@ namespace Ixlelin.UserPanel {
                     _XEventArgs.Data["LOOKUP_DATA"] = _UID02806AV.ZZLookup;
                     _XEventArgs.Data["LOOKUP_COLUMN_NAME"] = "IV_NO";
                     _UID02806AV.ZZPanels["UID02806A", "lookup"] = _UID02806AV.ZZLookup;
-                    _UID02806AV.ZZPanels["UID02806A", "column"] = _UID02806AV.ZZLookup;
+                    _UID02806AV.ZZPanels["UID02806A", "column"] = _UID02806AV.ZZWebOption;
                 }
             }
             else if (cDefined_Code == "PICKUP") {
@@ -206,6 +206,7 @@ namespace Ixlelin.UserPanel {
                 ZZTrace.Error(ZFILE_NAME, logex);
                 try { base.Trans.RollBack(); } catch (Exception ex) { ZZTrace.Error(ZFILE_NAME, ex); }
             } catch(Exception ex) {
+                _UID02806AV.Exceptions.Add(new LogisticException("UID02806A", "Error", ex.Message));
                 ZZTrace.Error(ZFILE_NAME, ex);
                 try { base.Trans.RollBack(); } catch (Exception) { }
             } finally {
