@@ -40,6 +40,26 @@ namespace Ixlelin.Tests
             Assert.Equal(new[] { "B002" }, Codes(objCriteria));
         }
 
+        public class RateEntity : EntityObject
+        {
+            private Decimal? _XCHG_RATE;
+
+            [AttributeMapping(TableName = "CCYRTBM", ColumnName = "XCHG_RATE")]
+            public Decimal? XCHG_RATE
+            {
+                get { return _XCHG_RATE; }
+                set { _XCHG_RATE = value; }
+            }
+        }
+
+        [Fact]
+        public void NullablePropertiesReadTheirColumns()
+        {
+            CriteriaRetrieve objCriteria = new CriteriaRetrieve(typeof(RateEntity));
+            objCriteria.OrderBy("XCHG_RATE", true);
+            Assert.Equal(1m, new StreamContext("ixlelin").RetrieveEntitys<RateEntity>(objCriteria)[0].XCHG_RATE);
+        }
+
         [Fact]
         public void TopLimitsTheOrderedRows()
         {

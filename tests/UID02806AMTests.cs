@@ -241,6 +241,11 @@ namespace Ixlelin.Tests
             Assert.Equal(ZZGeneral.Base64Encoder("IV_NO=IV000002"), objWxf.Rows[1]["PK_DATA"]);
             objArgs.Data["V1"] = "Alpha";
             Assert.Single(Logic().Search(objArgs, new UID02806AE()).Wxf.Rows);
+
+            for (int i = 4; i <= 12; i++) { Insert("IV0000" + i.ToString("00")); }
+            objArgs = new XEventArgs();
+            objArgs.Top = 11;
+            Assert.Equal(11, Logic().Search(objArgs, new UID02806AE()).Wxf.Rows.Count);
         }
 
         [Fact]

@@ -237,7 +237,7 @@ namespace Dot.StreamObject
                 if (objType == typeof(string)) { return ""; }
                 return Activator.CreateInstance(objType);
             }
-            return Convert.ChangeType(objValue, objType, CultureInfo.InvariantCulture);
+            return Convert.ChangeType(objValue, Nullable.GetUnderlyingType(objType) ?? objType, CultureInfo.InvariantCulture);
         }
     }
 }

@@ -599,7 +599,7 @@ namespace Ixlelin.UserPanel
 			#region ZZTrace.SQLLog
 			QueryRows objQrSQL = new QueryRows(Trans);
 			objQrSQL.CommandText = objQLite.SQLStatement;
-			objQrSQL.Top = 10;
+			objQrSQL.Top = objEventArgs.Top;
 			objQrSQL.Open();
 			#endregion
 
