@@ -128,7 +128,7 @@ namespace Ixlelin.UserPanel
 				else
 				{
 					ZUODTPTMEntity objLookupEntity = (ZUODTPTMEntity)objEntityContainer[0];
- 					if(((EntityObject)objLookupEntity).Verified)
+ 					if(objLookupEntity.Verified)
 					{
 					_Entity.ODTP_CODE = objLookupEntity.ODTP_CODE;
 					}
@@ -158,7 +158,7 @@ namespace Ixlelin.UserPanel
 				else
 				{
 					ZNCOMPTMEntity objLookupEntity = (ZNCOMPTMEntity)objEntityContainer[0];
- 					if(((EntityObject)objLookupEntity).Verified)
+ 					if(objLookupEntity.Verified)
 					{
 					_Entity.COMP_CODE = objLookupEntity.COMP_CODE;
 					}
@@ -188,7 +188,7 @@ namespace Ixlelin.UserPanel
 				else
 				{
 					SVIATBMEntity objLookupEntity = (SVIATBMEntity)objEntityContainer[0];
- 					if(((EntityObject)objLookupEntity).Verified)
+ 					if(objLookupEntity.Verified)
 					{
 					_Entity.SVIA_CODE = objLookupEntity.SVIA_CODE;
 					}
@@ -218,7 +218,7 @@ namespace Ixlelin.UserPanel
 				else
 				{
 					BPNRTBMEntity objLookupEntity = (BPNRTBMEntity)objEntityContainer[0];
- 					if(((EntityObject)objLookupEntity).Verified)
+ 					if(objLookupEntity.Verified)
 					{
 					_Entity.BPN_CODE = objLookupEntity.BPN_CODE;
 					}
@@ -248,7 +248,7 @@ namespace Ixlelin.UserPanel
 				else
 				{
 					BPNRTBMEntity objLookupEntity = (BPNRTBMEntity)objEntityContainer[0];
- 					if(((EntityObject)objLookupEntity).Verified)
+ 					if(objLookupEntity.Verified)
 					{
 					_Entity.BILL_CODE = objLookupEntity.BPN_CODE;
 					}
@@ -278,7 +278,7 @@ namespace Ixlelin.UserPanel
 				else
 				{
 					PMTCDTMEntity objLookupEntity = (PMTCDTMEntity)objEntityContainer[0];
- 					if(((EntityObject)objLookupEntity).Verified)
+ 					if(objLookupEntity.Verified)
 					{
 					_Entity.CUS_TERM = objLookupEntity.PMT_CODE;
 					}
@@ -308,7 +308,7 @@ namespace Ixlelin.UserPanel
 				else
 				{
 					PTERMTMEntity objLookupEntity = (PTERMTMEntity)objEntityContainer[0];
- 					if(((EntityObject)objLookupEntity).Verified)
+ 					if(objLookupEntity.Verified)
 					{
 					_Entity.PTERM_CODE = objLookupEntity.PTERM_CODE;
 					}
@@ -338,7 +338,7 @@ namespace Ixlelin.UserPanel
 				else
 				{
 					CCYRTBMEntity objLookupEntity = (CCYRTBMEntity)objEntityContainer[0];
- 					if(((EntityObject)objLookupEntity).Verified)
+ 					if(objLookupEntity.Verified)
 					{
 					_Entity.CCY_CODE = objLookupEntity.CCY_CODE;
 					}
@@ -368,7 +368,7 @@ namespace Ixlelin.UserPanel
 				else
 				{
 					DELYTBMEntity objLookupEntity = (DELYTBMEntity)objEntityContainer[0];
- 					if(((EntityObject)objLookupEntity).Verified)
+ 					if(objLookupEntity.Verified)
 					{
 					_Entity.DELY_CODE = objLookupEntity.DELY_CODE;
 					}
@@ -398,7 +398,7 @@ namespace Ixlelin.UserPanel
 				else
 				{
 					PORTBLMEntity objLookupEntity = (PORTBLMEntity)objEntityContainer[0];
- 					if(((EntityObject)objLookupEntity).Verified)
+ 					if(objLookupEntity.Verified)
 					{
 					_Entity.PORT_FM = objLookupEntity.PORT_CODE;
 					}
@@ -428,7 +428,7 @@ namespace Ixlelin.UserPanel
 				else
 				{
 					PORTBLMEntity objLookupEntity = (PORTBLMEntity)objEntityContainer[0];
- 					if(((EntityObject)objLookupEntity).Verified)
+ 					if(objLookupEntity.Verified)
 					{
 					_Entity.PORT_TO = objLookupEntity.PORT_CODE;
 					}
@@ -533,7 +533,7 @@ namespace Ixlelin.UserPanel
 				if(objEntityContainer.Count>0)
 				{
 					CCYRTBMEntity objLookupEntity = (CCYRTBMEntity)objEntityContainer[0];
- 					if(((EntityObject)objLookupEntity).Verified)
+ 					if(objLookupEntity.Verified)
 					{
 						_Entity.CCY_CODE = objLookupEntity.CCY_CODE;
 						_Entity.XCHG_RATE = objLookupEntity.XCHG_RATE;
@@ -782,39 +782,39 @@ namespace Ixlelin.UserPanel
 
 				ZZTrace.IXLELIN_DEBUG_LOG = true;
 				
- 				_Entity.IV_NO = (String)objEntity.IV_NO;
+ 				_Entity.IV_NO = objEntity.IV_NO;
  				_Entity.ODTP_XREV = objEntity.ODTP_XREV;
- 				_Entity.ODTP_STATUS = (String)objEntity.ODTP_STATUS;
- 				_Entity.ODTP_CODE = (String)objEntity.ODTP_CODE;
- 				_Entity.COMP_CODE = (String)objEntity.COMP_CODE;
- 				_Entity.SVIA_CODE = (String)objEntity.SVIA_CODE;
- 				_Entity.BPN_CODE = (String)objEntity.BPN_CODE;
- 				_Entity.BILL_CODE = (String)objEntity.BILL_CODE;
- 				_Entity.CUS_TERM = (String)objEntity.CUS_TERM;
- 				_Entity.PTERM_CODE = (String)objEntity.PTERM_CODE;
- 				_Entity.CCY_CODE = (String)objEntity.CCY_CODE;
+ 				_Entity.ODTP_STATUS = objEntity.ODTP_STATUS;
+ 				_Entity.ODTP_CODE = objEntity.ODTP_CODE;
+ 				_Entity.COMP_CODE = objEntity.COMP_CODE;
+ 				_Entity.SVIA_CODE = objEntity.SVIA_CODE;
+ 				_Entity.BPN_CODE = objEntity.BPN_CODE;
+ 				_Entity.BILL_CODE = objEntity.BILL_CODE;
+ 				_Entity.CUS_TERM = objEntity.CUS_TERM;
+ 				_Entity.PTERM_CODE = objEntity.PTERM_CODE;
+ 				_Entity.CCY_CODE = objEntity.CCY_CODE;
  				_Entity.XCHG_RATE = objEntity.XCHG_RATE;
- 				_Entity.DELY_CODE = (String)objEntity.DELY_CODE;
- 				_Entity.PORT_FM = (String)objEntity.PORT_FM;
- 				_Entity.PORT_TO = (String)objEntity.PORT_TO;
+ 				_Entity.DELY_CODE = objEntity.DELY_CODE;
+ 				_Entity.PORT_FM = objEntity.PORT_FM;
+ 				_Entity.PORT_TO = objEntity.PORT_TO;
  				_Entity.IV_REQ_DATE = objEntity.IV_REQ_DATE;
  				_Entity.IV_TRANS_DATE = objEntity.IV_TRANS_DATE;
  				_Entity.IV_DUE_DATE = objEntity.IV_DUE_DATE;
  				_Entity.IV_ETA_DATE = objEntity.IV_ETA_DATE;
  				_Entity.IV_ETD_DATE = objEntity.IV_ETD_DATE;
- 				_Entity.IV_ODTP_RMKS = (String)objEntity.IV_ODTP_RMKS;
+ 				_Entity.IV_ODTP_RMKS = objEntity.IV_ODTP_RMKS;
 
 				_Entity.UZADD_DATE = _Convert.ToDateTimeString(objEntity.ZADD_DATE);
-				_Entity.UZADD_USER = (String)objEntity.ZADD_USER;
+				_Entity.UZADD_USER = objEntity.ZADD_USER;
 				_Entity.UZCHG_DATE = _Convert.ToDateTimeString(objEntity.ZCHG_DATE);
-				_Entity.UZCHG_USER = (String)objEntity.ZCHG_USER;
+				_Entity.UZCHG_USER = objEntity.ZCHG_USER;
 
-				_Entity.USECURITY_CODE1 = (String)objEntity.ZSECURITY_CODE1;
-				_Entity.USECURITY_CODE2 = (String)objEntity.ZSECURITY_CODE2;
-				_Entity.USECURITY_CODE3 = (String)objEntity.ZSECURITY_CODE3;
-				_Entity.USECURITY_CODE4 = (String)objEntity.ZSECURITY_CODE4;
-				_Entity.USECURITY_CODE5 = (String)objEntity.ZSECURITY_CODE5;
-				_Entity.USECURITY_CODE6 = (String)objEntity.ZSECURITY_CODE6;
+				_Entity.USECURITY_CODE1 = objEntity.ZSECURITY_CODE1;
+				_Entity.USECURITY_CODE2 = objEntity.ZSECURITY_CODE2;
+				_Entity.USECURITY_CODE3 = objEntity.ZSECURITY_CODE3;
+				_Entity.USECURITY_CODE4 = objEntity.ZSECURITY_CODE4;
+				_Entity.USECURITY_CODE5 = objEntity.ZSECURITY_CODE5;
+				_Entity.USECURITY_CODE6 = objEntity.ZSECURITY_CODE6;
 
 				#region DataWindows.Relation
 				#region ZZTrace.Debug
@@ -837,7 +837,7 @@ namespace Ixlelin.UserPanel
 					if(objEntityContainer.Count>0)
 					{
 						BPNRTBMEntity objLookupEntity = (BPNRTBMEntity)objEntityContainer[0];
- 						if(((EntityObject)objLookupEntity).Verified)
+ 						if(objLookupEntity.Verified)
 						{
 							_Entity.BPN_CODE = objLookupEntity.BPN_CODE;
 							_Entity.BPN_NAME01 = objLookupEntity.BPN_NAME01;
@@ -870,7 +870,7 @@ namespace Ixlelin.UserPanel
 					if(objEntityContainer.Count>0)
 					{
 						CCYRTBMEntity objLookupEntity = (CCYRTBMEntity)objEntityContainer[0];
- 						if(((EntityObject)objLookupEntity).Verified)
+ 						if(objLookupEntity.Verified)
 						{
 							_Entity.CCY_CODE = objLookupEntity.CCY_CODE;
 							_Entity.XCHG_RATE = objLookupEntity.XCHG_RATE;
@@ -1003,7 +1003,7 @@ namespace Ixlelin.UserPanel
 				if(objEntityContainer.Count>0)
 				{
 					BPNRTBMEntity objLookupEntity = (BPNRTBMEntity)objEntityContainer[0];
- 					if(((EntityObject)objLookupEntity).Verified)
+ 					if(objLookupEntity.Verified)
 					{
 						_Entity.BPN_CODE = objLookupEntity.BPN_CODE;
 						_Entity.BPN_NAME01 = objLookupEntity.BPN_NAME01;
@@ -1036,7 +1036,7 @@ namespace Ixlelin.UserPanel
 				if(objEntityContainer.Count>0)
 				{
 					CCYRTBMEntity objLookupEntity = (CCYRTBMEntity)objEntityContainer[0];
- 					if(((EntityObject)objLookupEntity).Verified)
+ 					if(objLookupEntity.Verified)
 					{
 						_Entity.CCY_CODE = objLookupEntity.CCY_CODE;
 						_Entity.XCHG_RATE = objLookupEntity.XCHG_RATE;
@@ -1141,7 +1141,7 @@ namespace Ixlelin.UserPanel
 						if(objEntityContainer.Count>0)
 						{
 							BPNRTBMEntity objLookupEntity = (BPNRTBMEntity)objEntityContainer[0];
-  							if(((EntityObject)objLookupEntity).Verified)
+  							if(objLookupEntity.Verified)
 							{
 								_Entity.BPN_CODE = objLookupEntity.BPN_CODE;
 								_Entity.BPN_NAME01 = objLookupEntity.BPN_NAME01;
@@ -1174,7 +1174,7 @@ namespace Ixlelin.UserPanel
 						if(objEntityContainer.Count>0)
 						{
 							CCYRTBMEntity objLookupEntity = (CCYRTBMEntity)objEntityContainer[0];
- 							if(((EntityObject)objLookupEntity).Verified)
+ 							if(objLookupEntity.Verified)
 							{
 								_Entity.CCY_CODE = objLookupEntity.CCY_CODE;
 								_Entity.XCHG_RATE = objLookupEntity.XCHG_RATE;
@@ -1281,7 +1281,7 @@ namespace Ixlelin.UserPanel
 		//	Action-UserDefine  
 		//	1. UserDefine			
 		//			
-		public UID02806AE UserDefine(XEventArgs cMethod, UID02806AE _Entity)
+		public UID02806AE UserDefine(XEventArgs objEventArgs, UID02806AE _Entity)
 		{
 			return _Entity;
 		}
