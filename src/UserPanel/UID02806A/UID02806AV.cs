@@ -239,37 +239,36 @@ namespace Ixlelin.UserPanel
             ZZVIEW_STATUS_CODE = _STATUS_DATA["ZZVIEW_STATUS_CODE"];
             ZZVIEW_STAGEU_CODE = _STATUS_DATA["ZZVIEW_STAGEU_CODE"];
             Trans = new StreamContext(DbName);
-            ZZTrace.Debug("UID02806AV", "...123456...---" + ZZLiveBlock);
-            XLiveManagement instance = XLiveManagement.getInstance();
-            instance.DbName = DbName;
-            ZZLOGON_ID = instance[ZZLiveBlock].getValue("LOGON_ID");
+            ZZTrace.Debug(ZFILE_NAME, "...123456...---" + ZZLiveBlock);
+            XLiveManagement objLiveManagement = XLiveManagement.getInstance();
+            objLiveManagement.DbName = DbName;
+            ZZLOGON_ID = objLiveManagement[ZZLiveBlock].getValue("LOGON_ID");
             if (LOGON_LANG == "")
             {
-                LOGON_LANG = instance[ZZLiveBlock].getValue("LOGON_LANG");
+                LOGON_LANG = objLiveManagement[ZZLiveBlock].getValue("LOGON_LANG");
             }
             _Convert.ZZLiveBlock = ZZLiveBlock;
             _Convert.Trans = Trans;
             _Captions = new ZZCaptions();
             _Captions.DbName = DbName;
             _DocsPermission.Trans = Trans;
-            dbTab dbTab1 = new dbTab();
-            dbTab1.UID_CODE = UID_CODE;
-            dbTab1.Trans = Trans;
-            dbTab1.Create();
-            objWebPanels = dbTab1.Panels;
+            dbTab objDbTab = new dbTab();
+            objDbTab.UID_CODE = UID_CODE;
+            objDbTab.Trans = Trans;
+            objDbTab.Create();
+            objWebPanels = objDbTab.Panels;
             oWindow.AddPanels(objWebPanels);
             oWindow.Trans = Trans;
             oWindow.ZZLiveBlock = ZZLiveBlock;
             oWindow.LOGON_LANG = LOGON_LANG;
-            ZZSetting zZSetting1 = new ZZSetting();
-            zZSetting1.Trans = Trans;
+            ZZSetting objSetting = new ZZSetting();
+            objSetting.Trans = Trans;
 
             _Captions.LoadCaption();
             _WebOption.Name = "Txt_Quick_Field";
             _WebOption.STATUS_CODE = "VIEW";
             _WebOption.VIEW_STATUS_CODE = "VIEW";
-            bool value1 = zZSetting1.getBoolean("ZZLOOKUP_ANY_COLUMN", "YES");
-            if (value1)
+            if (objSetting.getBoolean("ZZLOOKUP_ANY_COLUMN", "YES"))
             {
                 _WebOption.Add("ZZLOOKUP_ANY_COLUMN", _Captions.Caption(UID_CODE, "lbl_ZZLOOKUP_ANY_COLUMN"));
                 _WebOption.STATUS_CODE = "HIDDEN";
@@ -296,15 +295,15 @@ namespace Ixlelin.UserPanel
             _WebLookup.XWebOption = _WebOption;
             oWindow.AddLookUp(_WebLookup);
 
-            XOption xOption1 = new XOption();
-            xOption1.UID_CODE = UID_CODE;
-            xOption1.Trans = Trans;
-            XDepend xDepend1 = new XDepend();
-            xDepend1.UID_CODE = UID_CODE;
-            xDepend1.Trans = Trans;
-            ZZCDF zZCDF1 = new ZZCDF();
-            zZCDF1.UID_CODE = UID_CODE;
-            zZCDF1.Trans = Trans;
+            XOption objXOption = new XOption();
+            objXOption.UID_CODE = UID_CODE;
+            objXOption.Trans = Trans;
+            XDepend objXDepend = new XDepend();
+            objXDepend.UID_CODE = UID_CODE;
+            objXDepend.Trans = Trans;
+            ZZCDF objZZCDF = new ZZCDF();
+            objZZCDF.UID_CODE = UID_CODE;
+            objZZCDF.Trans = Trans;
 
             oXForm = new XForm();
             oXForm.UID_CODE = UID_CODE;
@@ -712,20 +711,20 @@ namespace Ixlelin.UserPanel
             objIVRHDTM_IV_ODTP_RMKS.NEW_CELL = true;
             objIVRHDTM_IV_ODTP_RMKS.LINE_REVEAL = false;
             oXForm.AddObject(objIVRHDTM_IV_ODTP_RMKS);
-            zZCDF1.Process();
-            foreach (VContexts zZCDF in zZCDF1.ZZCDFS)
+            objZZCDF.Process();
+            foreach (VContexts objCDF in objZZCDF.ZZCDFS)
             {
                 AComponent aComponent = null;
 
-                if (zZCDF.getValue("CDF_TP_CODE") == "D")
+                if (objCDF.getValue("CDF_TP_CODE") == "D")
                 {
                     aComponent = new WebDateBox();
                 }
-                else if (zZCDF.getValue("CDF_TP_CODE") == "L")
+                else if (objCDF.getValue("CDF_TP_CODE") == "L")
                 {
                     aComponent = new WebCheckBox();
                 }
-                else if (zZCDF.getValue("CDF_TP_CODE") == "N")
+                else if (objCDF.getValue("CDF_TP_CODE") == "N")
                 {
                     aComponent = new WebFloatBox();
                 }
@@ -733,26 +732,26 @@ namespace Ixlelin.UserPanel
                 {
                     aComponent = new WebTextBox();
                 }
-                aComponent.Name = "Txt_CDF_" + zZCDF.getValue("CDF_CODE");
-                aComponent.Length = zZCDF.getInteger("CDF_LENGTH");
+                aComponent.Name = "Txt_CDF_" + objCDF.getValue("CDF_CODE");
+                aComponent.Length = objCDF.getInteger("CDF_LENGTH");
                 aComponent.Height = 1;
-                aComponent.Decimal_Point = zZCDF.getInteger("DECIMAL_POINT");
+                aComponent.Decimal_Point = objCDF.getInteger("DECIMAL_POINT");
 
-                aComponent.STATUS_CODE = zZCDF.getValue("STATUS_CODE");
-                aComponent.Compulsory = !zZCDF.getBoolean("COLUMN_NULLABLE");
+                aComponent.STATUS_CODE = objCDF.getValue("STATUS_CODE");
+                aComponent.Compulsory = !objCDF.getBoolean("COLUMN_NULLABLE");
 
-                if (zZCDF.getValue("LABEL_ID") != "")
+                if (objCDF.getValue("LABEL_ID") != "")
                 {
-                    aComponent.Caption = _Captions.Caption(UID_CODE, zZCDF.getValue("LABEL_ID"));
+                    aComponent.Caption = _Captions.Caption(UID_CODE, objCDF.getValue("LABEL_ID"));
                 }
                 else
                 {
-                    aComponent.Caption = zZCDF.getValue("CDF_NAME01");
+                    aComponent.Caption = objCDF.getValue("CDF_NAME01");
                 }
 
                 aComponent.COLSPAN = 1;
                 aComponent.ROWSPAN = 1;
-                aComponent.Index = zZCDF.getInteger("ORDINAL");
+                aComponent.Index = objCDF.getInteger("ORDINAL");
                 aComponent.NEW_LINE = true;
                 aComponent.NEW_CELL = true;
                 aComponent.LINE_REVEAL = false;
@@ -820,8 +819,8 @@ namespace Ixlelin.UserPanel
             objIVRHDTM_XUID_CODE.Text = "UID02806A";
             oXForm.AuthObject(objIVRHDTM_XUID_CODE);
             _Captions.Caption(UID_CODE, "lbl_XUID_CODE");
-            xDepend1.Process();
-            oXForm.AddXDepend(xDepend1.Depends);
+            objXDepend.Process();
+            oXForm.AddXDepend(objXDepend.Depends);
 
             oWindow.AddWebForm(oXForm);
 
@@ -849,33 +848,33 @@ namespace Ixlelin.UserPanel
             objWebPanels.setValue("UID02806A", "view_status", _WebCellsPanel.VIEW_STATUS);
             objWebPanels["UID02806A", "stage"] = ZZVIEW_STAGEU_CODE;
 
-            dbToolbar dbToolbar1 = new dbToolbar();
-            dbToolbar1.BTNS_CODE = "BASIC;";
-            dbToolbar1.UID_CODE = UID_CODE;
-            dbToolbar1.Trans = Trans;
-            dbToolbar1.DATA_STATUS_CODE = _UID02806AEntity.DATA_STATUS_CODE;
-            dbToolbar1.Process();
-            objWebBTNS = dbToolbar1.XWebBTNS;
+            dbToolbar objToolbar = new dbToolbar();
+            objToolbar.BTNS_CODE = "BASIC;";
+            objToolbar.UID_CODE = UID_CODE;
+            objToolbar.Trans = Trans;
+            objToolbar.DATA_STATUS_CODE = _UID02806AEntity.DATA_STATUS_CODE;
+            objToolbar.Process();
+            objWebBTNS = objToolbar.XWebBTNS;
 
-            ZZBTNS zZBTNS1 = new ZZBTNS();
-            zZBTNS1.BTNS_CODE = "UID02806A_FUNS;Basic_VFS";
-            zZBTNS1.UID_CODE = UID_CODE;
-            zZBTNS1.BTN_CLASS_CODE = "FUNS";
-            zZBTNS1.Trans = Trans;
-            zZBTNS1.DATA_STATUS_CODE = _UID02806AEntity.DATA_STATUS_CODE;
-            zZBTNS1.Process();
-            if (zZBTNS1.BTNS != null)
+            ZZBTNS objFunsBTNS = new ZZBTNS();
+            objFunsBTNS.BTNS_CODE = "UID02806A_FUNS;Basic_VFS";
+            objFunsBTNS.UID_CODE = UID_CODE;
+            objFunsBTNS.BTN_CLASS_CODE = "FUNS";
+            objFunsBTNS.Trans = Trans;
+            objFunsBTNS.DATA_STATUS_CODE = _UID02806AEntity.DATA_STATUS_CODE;
+            objFunsBTNS.Process();
+            if (objFunsBTNS.BTNS != null)
             {
             }
-            ZZBTNS zZBTNS2 = new ZZBTNS();
-            zZBTNS2.BTNS_CODE = "ADVANCE;UID02806A";
-            zZBTNS2.UID_CODE = UID_CODE;
-            zZBTNS2.BTN_CLASS_CODE = "PRINT";
-            zZBTNS2.VIEW_STAGEU_CODE = ZZVIEW_STAGEU_CODE;
-            zZBTNS2.Trans = Trans;
-            zZBTNS2.DATA_STATUS_CODE = _UID02806AEntity.DATA_STATUS_CODE;
-            zZBTNS2.Process();
-            if (zZBTNS2.BTNS != null)
+            ZZBTNS objPrintBTNS = new ZZBTNS();
+            objPrintBTNS.BTNS_CODE = "ADVANCE;UID02806A";
+            objPrintBTNS.UID_CODE = UID_CODE;
+            objPrintBTNS.BTN_CLASS_CODE = "PRINT";
+            objPrintBTNS.VIEW_STAGEU_CODE = ZZVIEW_STAGEU_CODE;
+            objPrintBTNS.Trans = Trans;
+            objPrintBTNS.DATA_STATUS_CODE = _UID02806AEntity.DATA_STATUS_CODE;
+            objPrintBTNS.Process();
+            if (objPrintBTNS.BTNS != null)
             {
             }
             oWindow.AddToolBar(objWebBTNS);
@@ -892,29 +891,29 @@ namespace Ixlelin.UserPanel
 
             if (_WebCellsPanel.USQL_CODE != "" && _WebOption.Text != "" && _WebLookup.Text != "")
             {
-                string text = "";
-                text += ";IVRHDTM.IV_NO";
-                text += ";IVRHDTM.ODTP_STATUS";
-                text += ";IVRHDTM.ODTP_CODE";
-                text += ";IVRHDTM.COMP_CODE";
-                text += ";IVRHDTM.SVIA_CODE";
-                text += ";IVRHDTM.BPN_CODE";
-                text += ";IVRHDTM.BILL_CODE";
-                text += ";IVRHDTM.CUS_TERM";
-                text += ";IVRHDTM.PTERM_CODE";
-                text += ";IVRHDTM.CCY_CODE";
-                text += ";IVRHDTM.DELY_CODE";
-                text += ";IVRHDTM.PORT_FM";
-                text += ";IVRHDTM.PORT_TO";
-                text += ";IVRHDTM.IV_ODTP_RMKS";
-                ZZTrace.Error("UID02806AV", "lookup_xxxxxx" + _WebOption.Text);
+                string zlookup_column_names = "";
+                zlookup_column_names += ";IVRHDTM.IV_NO";
+                zlookup_column_names += ";IVRHDTM.ODTP_STATUS";
+                zlookup_column_names += ";IVRHDTM.ODTP_CODE";
+                zlookup_column_names += ";IVRHDTM.COMP_CODE";
+                zlookup_column_names += ";IVRHDTM.SVIA_CODE";
+                zlookup_column_names += ";IVRHDTM.BPN_CODE";
+                zlookup_column_names += ";IVRHDTM.BILL_CODE";
+                zlookup_column_names += ";IVRHDTM.CUS_TERM";
+                zlookup_column_names += ";IVRHDTM.PTERM_CODE";
+                zlookup_column_names += ";IVRHDTM.CCY_CODE";
+                zlookup_column_names += ";IVRHDTM.DELY_CODE";
+                zlookup_column_names += ";IVRHDTM.PORT_FM";
+                zlookup_column_names += ";IVRHDTM.PORT_TO";
+                zlookup_column_names += ";IVRHDTM.IV_ODTP_RMKS";
+                ZZTrace.Error(ZFILE_NAME, "lookup_xxxxxx" + _WebOption.Text);
                 if (_WebOption.Text.IndexOf(";") >= 0)
                 {
                     _WebCellsPanel.AddXWhereClause("ZZLOOKUP_ANY_COLUMN", _WebOption.Text, _WebLookup.Text);
                 }
                 else if (_WebOption.Text == "ZZLOOKUP_ANY_COLUMN")
                 {
-                    _WebCellsPanel.AddXWhereClause("ZZLOOKUP_ANY_COLUMN", text, _WebLookup.Text);
+                    _WebCellsPanel.AddXWhereClause("ZZLOOKUP_ANY_COLUMN", zlookup_column_names, _WebLookup.Text);
                 }
                 else
                 {
