@@ -88,91 +88,85 @@ namespace Ixlelin.UserPanel {
             }
 
             ZZTrace.Debug(ZFILE_NAME, "...123456...DATA_STATUS_CODE1 ");
-            UID02806AE destime = _UID02806AM.Retrieves(_XEventArgs, entity);
-            ZZTrace.Debug(ZFILE_NAME, "...123456...DATA_STATUS_CODE2 " + destime.DATA_STATUS_CODE);
-            foreach (LogisticException logex in destime.Exceptions)
+            UID02806AE objEntity = _UID02806AM.Retrieves(_XEventArgs, entity);
+            ZZTrace.Debug(ZFILE_NAME, "...123456...DATA_STATUS_CODE2 " + objEntity.DATA_STATUS_CODE);
+            foreach (LogisticException logex in objEntity.Exceptions)
             {
-                String mn_s = ZFILE_NAME;
-                String mx_s = "...123456...Exceptions " + logex.Name + " - " + logex.Logistic + " - " + logex.Refx;
-                ZZTrace.Debug(mn_s, mx_s);
+                ZZTrace.Debug(ZFILE_NAME, "...123456...Exceptions " + logex.Name + " - " + logex.Logistic + " - " + logex.Refx);
             }
-            ZZTrace.Debug(ZFILE_NAME, "...123456...Count "+destime.Exceptions.Count);
-            ZZTrace.Debug(ZFILE_NAME, destime.IV_NO);
+            ZZTrace.Debug(ZFILE_NAME, "...123456...Count "+objEntity.Exceptions.Count);
+            ZZTrace.Debug(ZFILE_NAME, objEntity.IV_NO);
 
             if (cDefined_Code == "LOOKUP") {
-                if (destime.DATA_STATUS_CODE == "Verified") {
-                    _UID02806AV.Entity = destime;
+                if (objEntity.DATA_STATUS_CODE == "Verified") {
+                    _UID02806AV.Entity = objEntity;
                     _UID02806AV.ZZVIEW_STATUS_CODE = _UID02806AV.ZZEventStatus;
                     _UID02806AV.ZZVIEW_STAGEU_CODE = _UID02806AV.ZZEventStage;
                 }
             } else {
-                if (destime.DATA_STATUS_CODE == "Verified") {
-                    _UID02806AV.Entity = destime;
+                if (objEntity.DATA_STATUS_CODE == "Verified") {
+                    _UID02806AV.Entity = objEntity;
                     _UID02806AV.ZZVIEW_STATUS_CODE = _UID02806AV.ZZEventStatus;
                     _UID02806AV.ZZVIEW_STAGEU_CODE = _UID02806AV.ZZEventStage;
                 }
             }
-            _UID02806AV.Exceptions = destime.Exceptions;
+            _UID02806AV.Exceptions = objEntity.Exceptions;
         }
 
         public override void OnDefault() {            
-            UID02806AE destime = _UID02806AM.Default(_UID02806AV.Entity);
-            if (destime.Exceptions.Count == 0) {
+            UID02806AE objEntity = _UID02806AM.Default(_UID02806AV.Entity);
+            if (objEntity.Exceptions.Count == 0) {
                 base.Trans.Commit();
-                _UID02806AV.Entity = destime;
+                _UID02806AV.Entity = objEntity;
                 _UID02806AV.ZZVIEW_STATUS_CODE = _UID02806AV.ZZEventStatus;
                 _UID02806AV.ZZVIEW_STAGEU_CODE = _UID02806AV.ZZEventStage;
             }
-            _UID02806AV.Exceptions = destime.Exceptions;
+            _UID02806AV.Exceptions = objEntity.Exceptions;
         }
 
         public override void OnUpdate() {
-            UID02806AE destime = _UID02806AM.Update(_UID02806AV.Entity);
-            ZZTrace.Debug(ZFILE_NAME, "...123456...DATA_STATUS_CODE2 " + destime.DATA_STATUS_CODE);
-            foreach (LogisticException logex in destime.Exceptions)
+            UID02806AE objEntity = _UID02806AM.Update(_UID02806AV.Entity);
+            ZZTrace.Debug(ZFILE_NAME, "...123456...DATA_STATUS_CODE2 " + objEntity.DATA_STATUS_CODE);
+            foreach (LogisticException logex in objEntity.Exceptions)
             {
-                String mn_s = ZFILE_NAME;
-                String mx_s = "...123456...Exceptions " + logex.Name + " - " + logex.Logistic + " - " + logex.Refx;
-                ZZTrace.Debug(mn_s, mx_s);
+                ZZTrace.Debug(ZFILE_NAME, "...123456...Exceptions " + logex.Name + " - " + logex.Logistic + " - " + logex.Refx);
             }
-            ZZTrace.Debug(ZFILE_NAME, "...123456...Count "+destime.Exceptions.Count);
-            if (destime.Exceptions.Count == 0) {
+            ZZTrace.Debug(ZFILE_NAME, "...123456...Count "+objEntity.Exceptions.Count);
+            if (objEntity.Exceptions.Count == 0) {
                 base.Trans.Commit();
-                _UID02806AV.Entity = destime;
+                _UID02806AV.Entity = objEntity;
                 _UID02806AV.ZZVIEW_STATUS_CODE = _UID02806AV.ZZEventStatus;
                 _UID02806AV.ZZVIEW_STAGEU_CODE = _UID02806AV.ZZEventStage;
             }
-            _UID02806AV.Exceptions = destime.Exceptions;
+            _UID02806AV.Exceptions = objEntity.Exceptions;
         }
 
         public override void OnAddNew() {
-            UID02806AE destime = _UID02806AM.AddNew(_UID02806AV.Entity);
-            ZZTrace.Debug(ZFILE_NAME, "...123456...DATA_STATUS_CODE2 " + destime.DATA_STATUS_CODE);
-            foreach (LogisticException logex in destime.Exceptions)
+            UID02806AE objEntity = _UID02806AM.AddNew(_UID02806AV.Entity);
+            ZZTrace.Debug(ZFILE_NAME, "...123456...DATA_STATUS_CODE2 " + objEntity.DATA_STATUS_CODE);
+            foreach (LogisticException logex in objEntity.Exceptions)
             {
-                String mn_s = ZFILE_NAME;
-                String mx_s = "...123456...Exceptions " + logex.Name + " - " + logex.Logistic + " - " + logex.Refx;
-                ZZTrace.Debug(mn_s, mx_s);
+                ZZTrace.Debug(ZFILE_NAME, "...123456...Exceptions " + logex.Name + " - " + logex.Logistic + " - " + logex.Refx);
             }
-            ZZTrace.Debug(ZFILE_NAME, "...123456...Count "+destime.Exceptions.Count);
-            if (destime.Exceptions.Count == 0) {
+            ZZTrace.Debug(ZFILE_NAME, "...123456...Count "+objEntity.Exceptions.Count);
+            if (objEntity.Exceptions.Count == 0) {
                 base.Trans.Commit();
-                _UID02806AV.Entity = destime;
+                _UID02806AV.Entity = objEntity;
                 _UID02806AV.ZZVIEW_STATUS_CODE = _UID02806AV.ZZEventStatus;
                 _UID02806AV.ZZVIEW_STAGEU_CODE = _UID02806AV.ZZEventStage;
             }
-            _UID02806AV.Exceptions = destime.Exceptions;
+            _UID02806AV.Exceptions = objEntity.Exceptions;
         }
 
         public override void OnDelete() {
-            UID02806AE destime = _UID02806AM.Delete(_UID02806AV.Entity);
-            if (destime.Exceptions.Count == 0) {
+            UID02806AE objEntity = _UID02806AM.Delete(_UID02806AV.Entity);
+            if (objEntity.Exceptions.Count == 0) {
                 base.Trans.Commit();
                 OnRetrieve("NEXT");
                 _UID02806AV.ZZVIEW_STATUS_CODE = _UID02806AV.ZZEventStatus;
                 _UID02806AV.ZZVIEW_STAGEU_CODE = _UID02806AV.ZZEventStage;
             }
-			_UID02806AV.Exceptions = destime.Exceptions;
+			_UID02806AV.Exceptions = objEntity.Exceptions;
         }
 
         public override void OnUserDef(string cAction_Code, string cDefined_Code)
@@ -181,15 +175,15 @@ namespace Ixlelin.UserPanel {
             _XEventArgs.Events = cAction_Code;
             _XEventArgs.STATUS_CODE = _UID02806AV.ZZVIEW_STATUS_CODE;
             _XEventArgs.Sender = "UID02806A";
-            UID02806AE destime = _UID02806AM.UserDefine(_XEventArgs, _UID02806AV.Entity);
+            UID02806AE objEntity = _UID02806AM.UserDefine(_XEventArgs, _UID02806AV.Entity);
 
-            if (destime.Exceptions.Count == 0) {
-                _UID02806AV.Entity = destime;
+            if (objEntity.Exceptions.Count == 0) {
+                _UID02806AV.Entity = objEntity;
                 _UID02806AV.ZZVIEW_STATUS_CODE = _UID02806AV.ZZEventStatus;
                 _UID02806AV.ZZVIEW_STAGEU_CODE = _UID02806AV.ZZEventStage;
                 ZZTrace.Debug(ZFILE_NAME, cAction_Code + "," + cDefined_Code);
             }
-            _UID02806AV.Exceptions = destime.Exceptions;
+            _UID02806AV.Exceptions = objEntity.Exceptions;
         }
         
         public override void Process() {
@@ -217,7 +211,6 @@ namespace Ixlelin.UserPanel {
 
         public override void OnInit(HttpContext objHttpContext) {
             _UID02806AV.OnInit(objHttpContext);
-            base.DbName = _UID02806AV.DbName;
             base.DbName = _UID02806AV.DbName;
             base.ZZEventArgs = _UID02806AV.ZZEventArgs;
             base.ZZVIEW_STATUS_CODE = _UID02806AV.ZZVIEW_STATUS_CODE;
